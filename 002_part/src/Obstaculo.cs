@@ -51,7 +51,7 @@ public class Obstaculo : MonoBehaviour {
 	        ((Renderer)componente).material.color = Color.blue;
 	    }
 		resistencia -= (int)d;
-		GameObject.FindWithTag("Player").SendMessage("AumentarPontuacao",pontos);
+		GameObject.FindWithTag("Player").SendMessage("AddPontos",pontos);
 		if(resistencia <= 0){
 			
 			Explode();
@@ -63,10 +63,10 @@ public class Obstaculo : MonoBehaviour {
 					Debug.Log("entrou1");
 					if(sorteio >= 45){
 						Debug.Log("entrou2");
-						if(sorteio >= 46)dropaItem[0].Spawn();
-						else dropaItem[1].Spawn();
+						if(sorteio >= 46)dropaItem[0].Dropar();
+						else dropaItem[1].Dropar();
 					}else{
-						dropaItem[2].Spawn();
+						dropaItem[2].Dropar();
 					}
 				}
 			}
