@@ -66,9 +66,9 @@ public static class Niveis {
 		GameObject especial = Item("itemTiroEspecial", false, Armas.SONICA, 1, camera);
 		
 		GameObject explosao = Motor.Prefab("explosao");
-		explosao.AddComponent<ParticleEmitter>().maxEnergy = 1;
+		ParticleEmitter emissor = explosao.AddComponent<ParticleEmitter>();
+		emissor.maxEnergy = 1;
 		explosao.AddComponent<Explosao>();
-		ParticleEmitter emissor = explosao.GetComponent<ParticleEmitter>();
 		
 		// Pontos como no painel de instruções; o spawner fica à frente, virado para a nave.
 		Spawner spawner = Objeto<Spawner>("spawner");
