@@ -67,8 +67,8 @@ namespace UnityEngine {
 			Input.teclas = teclas;
 			Time.deltaTime = passo * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> scripts = Vivos().SelectMany(o => o.componentes).OfType<MonoBehaviour>().ToList();
-			foreach(MonoBehaviour s in scripts.Where(s => !s.iniciado).ToList()){ s.iniciado = true; Enviar(s, "Start"); }
+			List<MonoBehaviour> scripts = Componentes<MonoBehaviour>();
+			foreach(MonoBehaviour s in scripts.Where(s => !s.iniciado)){ s.iniciado = true; Enviar(s, "Start"); }
 			foreach(MonoBehaviour s in scripts) Enviar(s, "FixedUpdate");
 			Fisica();
 			foreach(MonoBehaviour s in scripts) Enviar(s, "Update");
