@@ -33,7 +33,7 @@ public static class Programa {
 							Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} \"{1}\" {2} em {3:0},{4:0} {5:0}x{6:0}", e.tipo, e.texto, e.estilo, e.tela.x, e.tela.y, e.tela.width, e.tela.height));
 						break;
 					case "objetos":
-						foreach(GameObject o in Motor.Vivos()) Console.WriteLine(o.name + " [" + o.tag + "] " + o.transform.position);
+						foreach(GameObject o in Motor.Vivos()) Console.WriteLine(o.name + " [" + o.tag + "] " + o.transform.position + " " + o.transform.rotation.eulerAngles);
 						break;
 					case "sair": Motor.encerrado = true; break;
 					default: Console.WriteLine(AJUDA); break;
