@@ -21,11 +21,11 @@ public static class Programa {
 			string[] p = linha.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			try {
 				switch(p.Length > 0 ? p[0] : ""){
-					case "esperar": Rodar(Numero(p[1]), null); break;
-					case "tocar": Motor.Quadro(new[] { Toque(p, TouchPhase.Began) }); break;
+					case "esperar": Rodar(Numero(p[1])); break;
+					case "tocar": Motor.Quadro(new[] { Toque(Numero(p[1]), Numero(p[2]), TouchPhase.Began) }); break;
 					case "segurar":
-						Motor.Quadro(new[] { Toque(p, TouchPhase.Began) });
-						Rodar(Numero(p[3]), Toque(p, TouchPhase.Stationary));
+						Motor.Quadro(new[] { Toque(Numero(p[1]), Numero(p[2]), TouchPhase.Began) });
+						Rodar(Numero(p[3]), Toque(Numero(p[1]), Numero(p[2]), TouchPhase.Stationary));
 						break;
 					case "esc": Motor.Quadro(null, KeyCode.Escape); break;
 					case "tela":
@@ -48,12 +48,11 @@ public static class Programa {
 	static float Numero(string texto){ return float.Parse(texto, CultureInfo.InvariantCulture); }
 	
 	// O motor conta o toque a partir do canto inferior esquerdo.
-	static Touch Toque(string[] p, TouchPhase fase){
-		return new Touch { position = new Vector2(Numero(p[1]), Screen.height - Numero(p[2])), phase = fase };
+	public static Touch Toque(float x, float y, TouchPhase fase){
+		return new Touch { position = new Vector2(x, Screen.height - y), phase = fase };
 	}
 	
-	static void Rodar(float segundos, Touch? toque){
-		for(int i = 0; i < Math.Round(segundos / Motor.passo) && !Motor.encerrado; i++)
-			Motor.Quadro(toque.HasValue ? new[] { toque.Value } : null);
+	public static void Rodar(float segundos, params Touch[] toques){
+		for(int i = 0; i < Math.Round(segundos / Motor.passo) && !Motor.encerrado; i++) Motor.Quadro(toques);
 	}
 }

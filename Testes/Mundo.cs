@@ -44,14 +44,10 @@ public abstract class Mundo : IDisposable {
 		return Achar<StatusNave>();
 	}
 
-	protected void Esperar(float segundos, params Touch[] toques){
-		for(int i = 0; i < Math.Round(segundos / Motor.passo); i++) Motor.Quadro(toques);
-	}
+	protected void Esperar(float segundos, params Touch[] toques){ Programa.Rodar(segundos, toques); }
 
 	// x e y a partir do canto superior esquerdo, como a tela é desenhada.
-	protected static Touch Toque(float x, float y, TouchPhase fase = TouchPhase.Began){
-		return new Touch { position = new Vector2(x, Screen.height - y), phase = fase };
-	}
+	protected static Touch Toque(float x, float y, TouchPhase fase = TouchPhase.Began){ return Programa.Toque(x, y, fase); }
 
 	protected void Tocar(float x, float y){ Motor.Quadro(new[] { Toque(x, y) }); }
 

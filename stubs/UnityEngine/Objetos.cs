@@ -59,7 +59,7 @@ namespace UnityEngine {
 		public static void Destroy(Object obj){ Motor.destruir.Add(obj); }
 
 		public static Object FindObjectOfType(Type type){
-			return Motor.Vivos().SelectMany(o => o.componentes).FirstOrDefault(type.IsInstanceOfType);
+			return Motor.Componentes<Component>().FirstOrDefault(type.IsInstanceOfType);
 		}
 
 		public static void DontDestroyOnLoad(Object target){
