@@ -9,13 +9,13 @@ public class TestesExemplos : Mundo {
 		Transform modelo = Achar<Rotacionar>().transform;
 		Tocar("Rotacionar");
 		Esperar(0.2f);
-		Assert.Equal(new Vector3(0, 50, 0).ToString(), modelo.rotation.eulerAngles.ToString());
+		Assert.Equal(new Vector3(0, 1, 0).ToString(), modelo.rotation.eulerAngles.ToString());
 		Tocar("Forward");
 		Esperar(0.2f);
-		Assert.Equal(new Vector3(0, 55, 50).ToString(), modelo.rotation.eulerAngles.ToString());
+		Assert.Equal(new Vector3(0, 1.1f, 1).ToString(), modelo.rotation.eulerAngles.ToString());
 		Tocar("Rotacionar");
 		Esperar(0.2f);
-		Assert.Equal(new Vector3(0, 55, 55).ToString(), modelo.rotation.eulerAngles.ToString());
+		Assert.Equal(new Vector3(0, 1.1f, 1.1f).ToString(), modelo.rotation.eulerAngles.ToString());
 		Tocar("Sair");
 		Assert.True(Motor.encerrado);
 	}

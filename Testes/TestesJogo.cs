@@ -128,14 +128,17 @@ public class TestesJogo : Mundo {
 	public void ObstaculoDestruidoPodeDroparItemComASuaVelocidade(){
 		Jogar();
 		GameObject item = null;
-		for(int i = 0; i < 20 && !item; i++){
-			Obstaculo o = Criar(Achar<Spawner>().meteorito, new Vector3(0, 0, 50), new Vector3(0, 0, -7)).GetComponent<Obstaculo>();
-			foreach(DropaItem d in o.gameObject.GetComponents<DropaItem>()) d.chance = 0;
-			Motor.Quadro();
-			o.StartCoroutine(o.AplicaDano(100));
-			Motor.Quadro();
-			item = GameObject.FindWithTag("Drops");
-		}
+		// Com chance 0 nunca dropa; com 1, sempre que o obstáculo sorteia o item.
+		foreach(int chance in new[] { 0, 1 })
+			for(int i = 0; i < 20 && !item; i++){
+				Obstaculo o = Criar(Achar<Spawner>().meteorito, new Vector3(0, 0, 50), new Vector3(0, 0, -7)).GetComponent<Obstaculo>();
+				foreach(DropaItem d in o.gameObject.GetComponents<DropaItem>()) d.chance = chance;
+				Motor.Quadro();
+				o.StartCoroutine(o.AplicaDano(100));
+				Motor.Quadro();
+				item = GameObject.FindWithTag("Drops");
+				Assert.True(chance == 1 || !item);
+			}
 		Assert.NotNull(item);
 		Assert.Equal(-7, item.rigidbody.velocity.z);
 	}
@@ -161,6 +164,7 @@ public class TestesJogo : Mundo {
 		nave.AplicaDano(75);
 		Assert.Contains("[vibra]", saida.ToString());
 		Assert.Contains("[som] alarme de reparo", saida.ToString());
+		nave.AplicaDano(25);
 		nave.AplicaDano(25);
 		Motor.Quadro();
 		Assert.Equal(2, nave.vidas);
@@ -212,8 +216,9 @@ public class TestesJogo : Mundo {
 	public void PausaParaOTempoEOsTirosEVoltaAoMenu(){
 		Jogar();
 		Motor.Quadro(new[] { fogo });
+		Esperar(0.3f);
 		Motor.Quadro(null, KeyCode.Escape);
-		Motor.Quadro();
+		Motor.Quadro(new[] { fogo });
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Esperar(10);

@@ -49,7 +49,7 @@ public class ControlaNave : UnityEngine.MonoBehaviour {
 		// Após a movimentação sempre o valor do bool para false.
 		// Se ao próximo update nenhum chamou o método de movimentação
 		// para true, a nave deve permanecer em repouso.
-		if(movimentar) movimentar = false;
+		if(movimentar) movimentar = false; else eixo = UnityEngine.Vector3.zero;
 	}
 	
 	// Stage os valores para serem movidos no método Update()
@@ -61,8 +61,8 @@ public class ControlaNave : UnityEngine.MonoBehaviour {
 	// Método reponsável por chamar a animação adequada
 	// se a nave estiver em repouso ou se movimentando.
 	public virtual void  Animar(){
-	    // eixo keeps its last value after release, so the tilt keeps being pulled toward the last
-	    // side while Desacelerar pulls back to level.
+	    // eixo is cleared in Update once no move is asked, so after release only Desacelerar pulls
+	    // the tilt back to level.
 	    if(!(eixo.x <= 0)) CurvarDireita();
 	    if(!(eixo.x >= 0)) CurvarEsquerda();
 	    

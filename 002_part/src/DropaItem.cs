@@ -20,9 +20,9 @@ public class DropaItem : UnityEngine.MonoBehaviour {
 	// É chamado por outro Script. Comumente "Atirador".
 	//===============================================================//
 	public virtual void  Dropar (){
-		// Range with ints excludes the max, so sorteio is 0..chance; only chance wins, giving 1 in
-		// chance+1 (15 gives 1/16).
-		sorteio = UnityEngine.Random.Range(0, chance+1);
+		// Range with ints excludes the max, so sorteio is 1..chance; only chance wins, giving 1 in
+		// chance (15 gives 1/15), and 0 never drops.
+		sorteio = UnityEngine.Random.Range(1, chance+1);
 		
 		if(sorteio == chance){
 		    UnityEngine.GameObject objeto = (UnityEngine.GameObject)UnityEngine.Object.Instantiate (item, transform.position, transform.rotation);

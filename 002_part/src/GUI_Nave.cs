@@ -105,8 +105,8 @@ public class GUI_Nave : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		//Captura os toques do usuário na tela.
-		for(int i = 0; i < UnityEngine.Input.touchCount; i++){
+		//Captura os toques do usuário na tela; pausado, os botões escondidos não os leem.
+		for(int i = 0; i < UnityEngine.Input.touchCount && !pausado; i++){
 			UnityEngine.Vector2 touchPosition = UnityEngine.Input.GetTouch(i).position;
 			// Touch y starts at the bottom, GUI Rect y at the top; flipping it makes Contains
 			// match the drawn buttons.

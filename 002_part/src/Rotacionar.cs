@@ -14,7 +14,7 @@ public class Rotacionar : MonoBehaviour {
 	
 	public void Update () {
 		if(rotacionar)
-			transform.Rotate(eixo * Time.deltaTime, 5);
+			transform.Rotate(eixo, 5 * Time.deltaTime);
 	}
 	//metodos
 	public void SetEixo(Vector3 e){ eixo = e; }

@@ -48,9 +48,9 @@ public class Spawner : MonoBehaviour {
 	
 	public IEnumerator AumentaVelocidade(){
 		while(true){
-			// Speed rises by 1 every 3 seconds with no cap; velocidadeMaxima is not applied here.
+			// Speed rises by 1 every 3 seconds, up to velocidadeMaxima.
 			yield return new WaitForSeconds(3);
-			velocidade+=1;
+			if(velocidade < velocidadeMaxima) velocidade+=1;
 		}
 	}
 }

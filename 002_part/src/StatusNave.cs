@@ -32,8 +32,10 @@ public class StatusNave : MonoBehaviour
 	/// <summary>
 	/// Each hit subtracts dano, vibrates if the options allow it, and only plays the repair alarm
 	/// while 0 &lt; vida &lt;= 30. For example, 40 minus 15 leaves 25 and sounds the alarm.
+	/// Hits while vida is 0, until Morre respawns the ship, are ignored.
 	/// </summary>
 	public virtual void AplicaDano(float dano){
+		if (vida <= 0) return; //Já morreu: só perde uma vida
 		vida -= dano;
 		if (opcScript.Vibrar())
 			Handheld.Vibrate(); //Faz com que o aparelho vibre
