@@ -12,7 +12,7 @@ public class AtaqueNave : UnityEngine.MonoBehaviour {
 	public int municaoVerde;
 	public int municaoSonica;
 	
-	public float intervaloDeTiro = 0.200000F;
+	public float intervaloDeTiro = 0.2f;
 	
 	public int[] naveArmas;
 	
@@ -74,7 +74,7 @@ public class AtaqueNave : UnityEngine.MonoBehaviour {
 			if(arma != Armas.VERMELHA) naveArmas[(int) arma] -= 1;
 			
 			// The cooldown is fixed at 0.2 s here; intervaloDeTiro is not read.
-			yield return new UnityEngine.WaitForSeconds(0.200000F);
+			yield return new UnityEngine.WaitForSeconds(0.2f);
 			
 			// If the ship stopped being controllable during the wait, firing stays locked until
 			// something else sets podeAtirar.

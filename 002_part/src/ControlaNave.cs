@@ -7,13 +7,13 @@ public class ControlaNave : UnityEngine.MonoBehaviour {
 	// esquerda -5,7
 	// direita 5,7
 	//===============================================================//
-	public float velocidade = 15.000000F;
+	public float velocidade = 15f;
 	public bool controlavel = true;
 	/// <summary>
 	/// Static x bounds shared with GUI_Nave, which checks them before each move request.
 	/// </summary>
-	public static System.Single limiteEsquerdo = -5.700000F;
-	public static System.Single limiteDireito = 5.700000F;
+	public static float limiteEsquerdo = -5.7f;
+	public static float limiteDireito = 5.7f;
 	/// <summary>
 	/// Set by Movimentar and cleared after each Update, so movement only lasts while a caller keeps
 	/// asking every frame.

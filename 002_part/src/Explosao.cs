@@ -16,7 +16,7 @@ public class Explosao : UnityEngine.MonoBehaviour {
 		//Verifica se existe o sistema de partículas
 		if(emissor){
 			emissor.emit = true;
-			yield return new UnityEngine.WaitForSeconds(0.500000F);
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			emissor.emit = false;
 			//Aguarda até a última particula sumir
 			yield return new UnityEngine.WaitForSeconds(emissor.maxEnergy);

@@ -4,11 +4,11 @@ public class ExplosaoDisco : UnityEngine.MonoBehaviour {
 	// Se o valor de tamanhoMaximo for 3x, o cilindro aumentará de
 	// tamanho até ser 3x o seu valor de escala inicial.
 	//===============================================================//
-	public float tamanhoMaximo = 3.000000F;
+	public float tamanhoMaximo = 3f;
 	//===============================================================//
 	// O valor de duracaoDoEfeito é em segundos.
 	//===============================================================//
-	public float duracaoDoEfeito = 3.000000F;
+	public float duracaoDoEfeito = 3f;
 	float taxaDeAumento;
 	float taxaAlfa;
 	int tempoInicial;
@@ -16,14 +16,14 @@ public class ExplosaoDisco : UnityEngine.MonoBehaviour {
 	public virtual void  Awake (){
 		// Starts at 0.1 scale; growth is added to this, so tamanhoMaximo is added on top, not a
 		// multiplier.
-		transform.localScale = new UnityEngine.Vector3(0.100000F, 0.100000F, 0.100000F);
+		transform.localScale = new UnityEngine.Vector3(0.1f, 0.1f, 0.1f);
 	}
 	
 	public virtual void  Start (){
 		// Per-second rates: with 3 and 3, scale grows 1 per second and alpha falls 1/3 per second,
 		// so the effect ends at about 3 s.
 		taxaDeAumento = tamanhoMaximo/duracaoDoEfeito;
-		taxaAlfa = (float)1/duracaoDoEfeito;
+		taxaAlfa = 1f/duracaoDoEfeito;
 		// tempoInicial is not read after this.
 		tempoInicial = (int) UnityEngine.Time.time;
 	}

@@ -87,7 +87,7 @@ public class GUI_Nave : UnityEngine.MonoBehaviour {
 			// Pause screen is laid out on a 1024x600 canvas scaled to the screen; the matrix stays
 			// set for the rest of this OnGUI call.
 			UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS (UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, 
-			new UnityEngine.Vector3 ((float)UnityEngine.Screen.width / 1024.000000F, (float)UnityEngine.Screen.height / 600.000000F, 1));
+			new UnityEngine.Vector3 (UnityEngine.Screen.width / 1024f, UnityEngine.Screen.height / 600f, 1));
 			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 1024, 600), "");
 			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect((1024/2)-(236/2), 233, 236, 154));
 				if(UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, 235, 62), txtScript.GetTexto(Traducao.VOLTAR_AO_JOGO), "Botao")) {
@@ -155,10 +155,10 @@ public class GUI_Nave : UnityEngine.MonoBehaviour {
 		pausado = !pausado;
 
 		if(pausado){
-			UnityEngine.Time.timeScale = 0.000000F;
+			UnityEngine.Time.timeScale = 0f;
 			UnityEngine.AudioListener.pause = true;
 		}else{
-			UnityEngine.Time.timeScale = 1.000000F;
+			UnityEngine.Time.timeScale = 1f;
 			UnityEngine.AudioListener.pause = false;
 		}
 	}

@@ -41,7 +41,7 @@ public class GUI_PontuacaoFinal : UnityEngine.MonoBehaviour {
 	public virtual void  OnGUI (){
 		if(customSkin) UnityEngine.GUI.skin = customSkin;
 	    UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS (UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, 
-		new UnityEngine.Vector3 ((float)UnityEngine.Screen.width / 1024.000000F, (float)UnityEngine.Screen.height / 600.000000F, 1));
+		new UnityEngine.Vector3 (UnityEngine.Screen.width / 1024f, UnityEngine.Screen.height / 600f, 1));
 			
 		//Imprimindo na tela os pontos, tempo para completar a fase + novo highscore
 		UnityEngine.GUI.Label(new UnityEngine.Rect(0, 100, 1024, 60), "GAME OVER", "GameOver");

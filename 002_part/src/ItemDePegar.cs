@@ -4,7 +4,7 @@
 [System.Serializable]
 public class ItemDePegar : UnityEngine.MonoBehaviour {
 	public UnityEngine.Color corDaEsfera;
-	public float velocidadeDeRotacao = 0.250000F;
+	public float velocidadeDeRotacao = 0.25f;
 	
 	//===============================================================//
 	// Caso true then item é Vida, caso false é Munição.
@@ -37,7 +37,7 @@ public class ItemDePegar : UnityEngine.MonoBehaviour {
 
 	public virtual void  Start (){
 		// Alpha is forced to half whatever was set in the Inspector.
-		corDaEsfera.a = 0.500000F;
+		corDaEsfera.a = 0.5f;
 		renderer.material.color = corDaEsfera;
 	}
 	

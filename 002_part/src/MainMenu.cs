@@ -54,7 +54,7 @@ public class MainMenu : MonoBehaviour {
 		if(customGUI) GUI.skin = customGUI;
 		// All rects below are in a 1024x600 virtual layout, scaled to the real screen; on
 		// 2048x1200 every rect doubles.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,new Vector3((float)Screen.width / 1024f, (float)Screen.height / 600f, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,new Vector3(Screen.width / 1024f, Screen.height / 600f, 1f));
 		if(principal){
 			// podeTocar is false for 0.25 s after a panel change, which hides these buttons so the
 			// touch that closed the items panel does not also press one.

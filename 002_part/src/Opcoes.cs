@@ -16,7 +16,7 @@ public class Opcoes : MonoBehaviour {
 		//seta o audio
 		if(PlayerPrefs.HasKey("Audio")){
 			// Audio is stored as 0 or 1, so volume is either muted or full; pause follows it.
-			AudioListener.volume = (float) PlayerPrefs.GetInt("Audio");
+			AudioListener.volume = PlayerPrefs.GetInt("Audio");
 			if(AudioListener.volume > 0) AudioListener.pause = false;
 			else AudioListener.pause = true;
 		}
@@ -44,7 +44,7 @@ public class Opcoes : MonoBehaviour {
 			audioInt = 1;
 			AudioListener.pause = false;
 		}
-		AudioListener.volume = (float) audioInt;
+		AudioListener.volume = audioInt;
 		PlayerPrefs.SetInt("Audio",(int)AudioListener.volume);
 		print(PlayerPrefs.GetInt("Audio"));
 		print(audioInt);
