@@ -23,7 +23,7 @@ public class Explosao : UnityEngine.MonoBehaviour {
 			//Destroi o objeto em que o script está anexo
 			UnityEngine.Object.Destroy(gameObject);
 		}else{
-			UnityEngine.MonoBehaviour.print("Particle Emitter não encontrado!");
+			print("Particle Emitter não encontrado!");
 		}
 	}
 }

@@ -49,6 +49,6 @@ public class ExplosaoDisco : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void  OnDestroy (){
-		UnityEngine.MonoBehaviour.print("destruiu");
+		print("destruiu");
 	}
 }

@@ -110,7 +110,7 @@ public class GUI_Nave : UnityEngine.MonoBehaviour {
 			UnityEngine.Vector2 touchPosition = UnityEngine.Input.GetTouch(i).position;
 			// Touch y starts at the bottom, GUI Rect y at the top; flipping it makes Contains
 			// match the drawn buttons.
-			touchPosition.y = (-touchPosition.y + UnityEngine.Screen.height) * 1;
+			touchPosition.y = -touchPosition.y + UnityEngine.Screen.height;
 			//===============================================================//
 			// Moviementação da nave enquanto o dedo permanece parado
 			// dentro da botaoEsquerda ou botaoDireita.

@@ -37,12 +37,10 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	public void Update(){
-		bool pausa = true;
 		//sair do game
 		if(Input.GetKeyDown(KeyCode.Escape)){
-			// Escape opens the exit prompt only from the main panel; pausa is always true, so this
-			// reads as "principal is true".
-			if(principal == pausa){
+			// Escape opens the exit prompt only from the main panel.
+			if(principal){
 				principal = false;
 				saida = true;
 			}
