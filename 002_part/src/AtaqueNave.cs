@@ -28,13 +28,12 @@ public class AtaqueNave : UnityEngine.MonoBehaviour {
 	public virtual void  Awake (){
 		controlaNave = (ControlaNave) GetComponent(typeof(ControlaNave));
 		
-		naveArmas = new int[3];
+		naveArmas = new int[(int) Armas.TOTAL];
 		
 		// naveArmas is all zeros here, so a is always 0 and only index 0 is written.
 		foreach(int a in naveArmas) naveArmas[a] = 0;
 		
-		// These three writes assume Armas maps VERDE, SONICA and VERMELHA into 0..2; a larger
-		// value would throw on the 3-element array.
+		// These three writes need VERDE, SONICA and VERMELHA below TOTAL, the array's size.
 		naveArmas[(int) Armas.VERDE] = municaoVerde;
 		naveArmas[(int) Armas.SONICA] = municaoSonica;
 		naveArmas[(int) Armas.VERMELHA] = 1;
@@ -73,8 +72,7 @@ public class AtaqueNave : UnityEngine.MonoBehaviour {
 			// leaves 0.
 			if(arma != Armas.VERMELHA) naveArmas[(int) arma] -= 1;
 			
-			// The cooldown is fixed at 0.2 s here; intervaloDeTiro is not read.
-			yield return new UnityEngine.WaitForSeconds(0.2f);
+			yield return new UnityEngine.WaitForSeconds(intervaloDeTiro);
 			
 			// If the ship stopped being controllable during the wait, firing stays locked until
 			// something else sets podeAtirar.

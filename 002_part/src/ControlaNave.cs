@@ -74,8 +74,7 @@ public class ControlaNave : UnityEngine.MonoBehaviour {
 		UnityEngine.Quaternion rotacaoAtual = rotacaoInicial;
 		UnityEngine.Vector3 eulerAngles = rotacaoAtual.eulerAngles;
 
-		// 20 and 340 are fixed here; rotEsquerda and rotDireita are not read.
-		eulerAngles.z = 20;
+		eulerAngles.z = rotEsquerda;
 		
 		rotacaoAtual.eulerAngles = eulerAngles;
 		
@@ -89,7 +88,7 @@ public class ControlaNave : UnityEngine.MonoBehaviour {
 		UnityEngine.Quaternion rotacaoAtual = rotacaoInicial;
 		UnityEngine.Vector3 eulerAngles = rotacaoAtual.eulerAngles;
 
-		eulerAngles.z = 340;
+		eulerAngles.z = rotDireita;
 		
 		rotacaoAtual.eulerAngles = eulerAngles;
 

@@ -79,10 +79,10 @@ public class StatusNave : MonoBehaviour
 		posicao.y = 10; //Some ao mergulhar no vulcao
 		transform.position = posicao;
 		yield return new WaitForSeconds(2);// esta funcao cria uma pausa na execucao, equivale a um wait
-		// With lives left, health resets to 100 and the ship respawns. Otherwise the time and
+		// With lives left, health resets to maxVida and the ship respawns. Otherwise the time and
 		// score are saved to PlayerPrefs before the score scene loads.
 		if(vidas>0){
-			vida = 100; // Reinicia a vida.
+			vida = maxVida; // Reinicia a vida.
 			//as duas proximas linhas reposicionam e reativam a nave do jogador.
 			transform.position = posInicial;
 			controlaNave.controlavel = true;

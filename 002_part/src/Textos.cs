@@ -10,8 +10,8 @@ public class Textos : MonoBehaviour {
 		// Kept across scenes so the menu, the HUD and the score screen all read the same loaded
 		// language.
 		DontDestroyOnLoad(gameObject); //Faz com que o objeto que possui esse componente, com o texto, sobreviva ao mudar de cena.
-		// The size, 46, equals Traducao.CONTAGEM, so each enum value before it maps to one slot.
-		arrayDeTextos = new string[46];
+		// One slot for each Traducao value before CONTAGEM.
+		arrayDeTextos = new string[(int) Traducao.CONTAGEM];
 		//Verifica se o jogador ja utilizou outro idioma antes, caso sim, mantem o mesmo idioma.
 		if(PlayerPrefs.HasKey("idioma"))
 			ConsumeTextos(PlayerPrefs.GetString("idioma"));
